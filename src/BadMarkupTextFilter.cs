@@ -10,7 +10,7 @@ namespace Alvivex.Beebox.Extensions.Samples.BadMarkupFilterPackage {
         {
             get
             {
-                return $"wb-filter-badmarkup";
+                return "wb-filter-badmarkup";
             }
         }
 
@@ -26,7 +26,7 @@ namespace Alvivex.Beebox.Extensions.Samples.BadMarkupFilterPackage {
         {
             get
             {
-                return $"Bad Markup Filter";
+                return "Bad Markup Filter";
             }
         }
 
@@ -34,7 +34,7 @@ namespace Alvivex.Beebox.Extensions.Samples.BadMarkupFilterPackage {
         {
             get
             {
-                return $"Bad Markup Filter";
+                return "Bad Markup Filter";
             }
         }
 
@@ -42,7 +42,7 @@ namespace Alvivex.Beebox.Extensions.Samples.BadMarkupFilterPackage {
         {
             get
             {
-                return $"This filter lets you find translations with incorrect markup.";
+                return "This filter lets you find translations with incorrect markup.";
             }
         }
 
@@ -50,7 +50,7 @@ namespace Alvivex.Beebox.Extensions.Samples.BadMarkupFilterPackage {
         {
             get
             {
-                return $"1.0";
+                return "1.0";
             }
         }
 
@@ -58,7 +58,7 @@ namespace Alvivex.Beebox.Extensions.Samples.BadMarkupFilterPackage {
         {
             get
             {
-                return $"Alvivex";
+                return "Alvivex";
             }
         }
 
